@@ -160,6 +160,10 @@ public class ButtonManager : MonoBehaviour {
                 break;
 
             case "btn_sound" :
+				PlayerPrefs.SetInt("mute", 1 - PlayerPrefs.GetInt("mute"));
+				if (animator != null) {
+					animator.SetInteger("mute", PlayerPrefs.GetInt("mute"));
+				}
 				break;
 
             case "btn_help":
