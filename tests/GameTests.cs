@@ -63,7 +63,7 @@ public class GameTests {
 		gameStatus = GameStatus.TitleScreen;
 		TextMesh best = Make<BestScoreScript>("BestScore").GetComponent<TextMesh>();
 		Assert.Equal("0 0", best.text + " " + best.color.a);
-		gameStatus = GameStatus.GameOver;
+		Round();
 		best.gameObject.SendMessage("Update");
 		Assert.Equal(1f, best.color.a);
 	}
