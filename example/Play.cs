@@ -24,7 +24,8 @@ while (line != null) {
 			Add<Animator>(name);
 		}
 		foreach (string name in "Leaderboard BestScore Score".Split()) Add<TextMesh>(name);
-		Add<LeaderBoard>("Leaderboard").url = args.Length > 0 ? args[0] : "http://localhost:8000/";
+		LeaderBoard board = Add<LeaderBoard>("Leaderboard");
+		if (args.Length > 0) board.url = args[0];
 		Add<BestScoreScript>("BestScore");
 		Add<ScoreScript>("Score");
 		Add<GameManagerScript>("GameManager");
