@@ -173,10 +173,10 @@ public class ButtonManager : MonoBehaviour {
             case "btn_share":
                 // These calls reach Java classes through the Unity player activity, so they work
                 // only on Android.
-                AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity");
+                using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
 
-                AndroidJavaClass classSocial = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity");
+                using (AndroidJavaClass classSocial = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity"))
                 // The shared number is the value stored under Score, not BestScore.
                 classSocial.CallStatic("shareText", currentActivity, "Joko vs Bowo", ("Saya mendapat skor " + PlayerPrefs.GetInt("Score") + "" + " di game #JokoVsBowo. Ada yang bisa lebih? :) game.example/play"), "send via");
                 break;
@@ -188,15 +188,16 @@ public class ButtonManager : MonoBehaviour {
             case "btn_subm":
                 Debug.Log("Jerere");
 
-                AndroidJavaClass juc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject currentActivity2 = juc2.GetStatic<AndroidJavaObject>("currentActivity");
+                using (AndroidJavaClass juc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject currentActivity2 = juc2.GetStatic<AndroidJavaObject>("currentActivity")) {
                 
                 // The prompt is prefilled with the last saved alias, or with a default when none
                 // is stored or it is empty.
                 var aliases = string.IsNullOrEmpty(PlayerPrefs.GetString("alias")) ? "playerAndro" : PlayerPrefs.GetString("alias");
 
-                AndroidJavaClass classTest3 = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity");
+                using (AndroidJavaClass classTest3 = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity"))
                 classTest3.CallStatic("ShowInputPrompt", currentActivity2, gameObject.name, "Submit Score", "Input your name ", aliases);
+                }
 
                 break;
             case "Leaderboard":
@@ -227,12 +228,13 @@ public class ButtonManager : MonoBehaviour {
         // static field on the Java class.
         if (message == "Succes")
         {
-            AndroidJavaClass clss = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity");
+            using (AndroidJavaClass clss = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity")) {
 
             var m = clss.GetStatic<string>("valueInput");
             // Saving the alias makes it the prefill for the next submission prompt.
             PlayerPrefs.SetString("alias", m);
             LeaderBoard.instance.StartCoroutine(LeaderBoard.instance.SendData(m, PlayerPrefs.GetInt("Score")));
+            }
         }
         else
         {

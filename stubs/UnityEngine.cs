@@ -106,7 +106,6 @@ namespace UnityEngine {
 		public void AddField (string fieldName, int value) => fields[fieldName] = "" + value;
 	}
 
-	// A real request, finished when the constructor returns.
 	public class WWW {
 		static HttpClient client = new();
 		public string text, error;
@@ -121,10 +120,9 @@ namespace UnityEngine {
 		}
 	}
 
-	public class AndroidJavaObject { }
+	public class AndroidJavaObject : IDisposable { public void Dispose () { } }
 
-	// Static calls are printed, static fields kept in memory.
-	public class AndroidJavaClass (string className) {
+	public class AndroidJavaClass (string className) : AndroidJavaObject {
 		static Dictionary<string, object> statics = new();
 		public void CallStatic (string methodName, params object[] args) => Console.WriteLine(className + "." + methodName + "(" + string.Join(", ", args) + ")");
 		public T GetStatic<T> (string fieldName) => (T)statics.GetValueOrDefault(className + "." + fieldName);

@@ -13,7 +13,6 @@ class Handler(BaseHTTPRequestHandler):
         self.answer("")
 
     def do_GET(self):
-        # period 0: the last day, 1: the last week, else all time
         days = {"0": 1, "1": 7}.get(self.path.split("period=")[-1], 1e9)
         best = sorted((e for e in entries if e[2] > time.time() - days * 86400), key=lambda e: -e[0])
         self.answer("".join("%s %d\n" % (name, score) for score, name, _ in best[:10]))
