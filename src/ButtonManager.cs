@@ -29,7 +29,7 @@ public class ButtonManager : MonoBehaviour {
         {
             if (gameObject.name == "btn_day")
             {
-                animator.SetBool("isSelected", false); ;
+                animator.SetBool("isSelected", false);
             }
         }
 
@@ -178,7 +178,7 @@ public class ButtonManager : MonoBehaviour {
 
                 using (AndroidJavaClass classSocial = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity"))
                 // The shared number is the value stored under Score, not BestScore.
-                classSocial.CallStatic("shareText", currentActivity, "Joko vs Bowo", ("Saya mendapat skor " + PlayerPrefs.GetInt("Score") + "" + " di game #JokoVsBowo. Ada yang bisa lebih? :) game.example/play"), "send via");
+                classSocial.CallStatic("shareText", currentActivity, "Joko vs Bowo", "Saya mendapat skor " + PlayerPrefs.GetInt("Score") + " di game #JokoVsBowo. Ada yang bisa lebih? :) game.example/play", "send via");
                 break;
 
             case "btn_lead":
