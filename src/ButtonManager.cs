@@ -173,12 +173,12 @@ public class ButtonManager : MonoBehaviour {
             case "btn_share":
                 // These calls reach Java classes through the Unity player activity, so they work
                 // only on Android.
-                using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-                using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+                using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 
-                using (AndroidJavaClass classSocial = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity"))
+                using (AndroidJavaClass mainActivity = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity"))
                 // The shared number is the value stored under Score, not BestScore.
-                classSocial.CallStatic("shareText", currentActivity, "Joko vs Bowo", "Saya mendapat skor " + PlayerPrefs.GetInt("Score") + " di game #JokoVsBowo. Ada yang bisa lebih? :) game.example/play", "send via");
+                mainActivity.CallStatic("shareText", currentActivity, "Joko vs Bowo", "Saya mendapat skor " + PlayerPrefs.GetInt("Score") + " di game #JokoVsBowo. Ada yang bisa lebih? :) game.example/play", "send via");
                 break;
 
             case "btn_lead":
@@ -188,15 +188,15 @@ public class ButtonManager : MonoBehaviour {
             case "btn_subm":
                 Debug.Log("Jerere");
 
-                using (AndroidJavaClass juc2 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
-                using (AndroidJavaObject currentActivity2 = juc2.GetStatic<AndroidJavaObject>("currentActivity")) {
+                using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+                using (AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity")) {
                 
                 // The prompt is prefilled with the last saved alias, or with a default when none
                 // is stored or it is empty.
-                var aliases = string.IsNullOrEmpty(PlayerPrefs.GetString("alias")) ? "playerAndro" : PlayerPrefs.GetString("alias");
+                var alias = string.IsNullOrEmpty(PlayerPrefs.GetString("alias")) ? "playerAndro" : PlayerPrefs.GetString("alias");
 
-                using (AndroidJavaClass classTest3 = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity"))
-                classTest3.CallStatic("ShowInputPrompt", currentActivity2, gameObject.name, "Submit Score", "Input your name ", aliases);
+                using (AndroidJavaClass mainActivity = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity"))
+                mainActivity.CallStatic("ShowInputPrompt", currentActivity, gameObject.name, "Submit Score", "Input your name ", alias);
                 }
 
                 break;
@@ -228,12 +228,12 @@ public class ButtonManager : MonoBehaviour {
         // static field on the Java class.
         if (message == "Succes")
         {
-            using (AndroidJavaClass clss = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity")) {
+            using (AndroidJavaClass mainActivity = new AndroidJavaClass("com.Quavilio.JokoBowo.MainActivity")) {
 
-            var m = clss.GetStatic<string>("valueInput");
+            var alias = mainActivity.GetStatic<string>("valueInput");
             // Saving the alias makes it the prefill for the next submission prompt.
-            PlayerPrefs.SetString("alias", m);
-            LeaderBoard.instance.StartCoroutine(LeaderBoard.instance.SendData(m, PlayerPrefs.GetInt("Score")));
+            PlayerPrefs.SetString("alias", alias);
+            LeaderBoard.instance.StartCoroutine(LeaderBoard.instance.SendData(alias, PlayerPrefs.GetInt("Score")));
             }
         }
         else
