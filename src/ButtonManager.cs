@@ -101,9 +101,9 @@ public class ButtonManager : MonoBehaviour {
                 // called a second time.
                 if (GameManagerScript.gameStatus != GameManagerScript.GameStatus.GameOver)
                 {
-                    // This button scores only when RandomImage.f is 0; any other value ends the
+                    // This button scores only when RandomImage.avatar is 0; any other value ends the
                     // game.
-                    if (RandomImage.f == 0)
+                    if (RandomImage.avatar == 0)
                     {
                         ScoreScript.score += 1;
                         SoundEffectsHelper.Instance.MakeCorrectSound();
@@ -119,9 +119,9 @@ public class ButtonManager : MonoBehaviour {
                 Debug.Log("Bowo");
                 if (GameManagerScript.gameStatus != GameManagerScript.GameStatus.GameOver)
                 {
-                    // This mirrors the other avatar button, but it scores only when RandomImage.f
+                    // This mirrors the other avatar button, but it scores only when RandomImage.avatar
                     // is 1.
-                    if (RandomImage.f == 1)
+                    if (RandomImage.avatar == 1)
                     {
                         ScoreScript.score += 1;
                         SoundEffectsHelper.Instance.MakeCorrectSound();

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class RandomImage : MonoBehaviour {
 
-	// 0: the image is of btn_joko's avatar, 1: of btn_bowo's.
-	public static int f;
+	// 0: btn_joko's avatar is shown, 1: btn_bowo's.
+	public static int avatar;
 	public static RandomImage Instance;
 
 	// First half one avatar, second half the other: each is as likely.
@@ -19,7 +19,7 @@ public class RandomImage : MonoBehaviour {
 
 	public void RandomizeImage () {
 		int i = Random.Range(0, images.Length);
-		f = i < images.Length / 2 ? 0 : 1;
+		avatar = i < images.Length / 2 ? 0 : 1;
 		gameObject.GetComponent<SpriteRenderer>().sprite = images[i];
 	}
 }
