@@ -41,7 +41,7 @@ public class ButtonManager : MonoBehaviour {
         desc.Win8_PackageFamilyName = "";
         desc.iOS_AppID = "";
         desc.BB10_AppID = "";
-        desc.Android_MarketingStore = Reign.MarketingStores.GooglePlay;
+        desc.Android_MarketingStore = MarketingStores.GooglePlay;
         desc.Android_GooglePlay_BundleID = "com.Quavilio.JokoBowo";
     }
 
